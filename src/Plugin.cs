@@ -7,7 +7,7 @@ namespace TeleporterFix;
 [BepInPlugin(MyPluginInfo.PLUGIN_GUID, MyPluginInfo.PLUGIN_NAME, MyPluginInfo.PLUGIN_VERSION)]
 public class Plugin : BaseUnityPlugin
 {
-    internal static new ManualLogSource Log = null!;
+    internal static ManualLogSource Log = null!;
     private static readonly Harmony Harmony = new Harmony(MyPluginInfo.PLUGIN_GUID);
 
     private void Awake()
